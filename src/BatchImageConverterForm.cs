@@ -158,7 +158,7 @@ public sealed class BatchImageConverterForm : KryptonForm
         this.browseButton.Name = "button1";
         this.browseButton.Size = new Size(0x20, 0x1f);
         this.browseButton.TabIndex = 10;
-        this.browseButton.Values.Image = (Image)ImageResources.nx();
+        this.browseButton.Values.Image = (Image)ResourceStrings.GetLocalizedImage();
         this.browseButton.Values.ImageTransparentColor = Color.White;
         this.browseButton.Values.Text = "";
         this.browseButton.Click += new EventHandler(this.browseButton_Click);
