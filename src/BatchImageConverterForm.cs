@@ -70,7 +70,7 @@ public sealed class BatchImageConverterForm : KryptonForm
         else
         {
             // By default results go to an "output" subfolder of the source.
-            targetDirectoryTextBox.Text = (directory + @"\output");
+            targetDirectoryTextBox.Text = Path.Combine(directory, "output");
         }
         percentTextBox.Text = "100";
         // A resource text is placed ahead of the format names as the first item.
@@ -95,7 +95,8 @@ public sealed class BatchImageConverterForm : KryptonForm
 
     private void Log(string message)
     {
-        logTextBox.AppendText((message + "\r\n"));
+        // Called from the worker thread; the log box is only touched on the form's thread.
+        Invoke(new Action(() => logTextBox.AppendText((message + "\r\n"))));
     }
 
     private void InitializeComponent()
@@ -360,9 +361,14 @@ public sealed class BatchImageConverterForm : KryptonForm
             }
             // Subfolders are visited after this folder's files, depth first.
             directories = Directory.GetDirectories(directory);
+            // The target folder is passed over, so the files just written there are not resized again.
             foreach (string str2 in directories)
             {
                 DirectoryInfo info3 = new DirectoryInfo(str2);
+                if (info3.FullName == Path.GetFullPath(targetDirectoryTextBox.Text).TrimEnd(Path.DirectorySeparatorChar))
+                {
+                    continue;
+                }
                 this.ProcessDirectory(info3.FullName);
             }
         }
@@ -473,8 +479,9 @@ public sealed class BatchImageConverterForm : KryptonForm
                     {
                         // Files from every subfolder are written by name alone into one folder, so
                         // a later file with the same name replaces an earlier one.
-                        FreeImage.SaveEx(fibitmap2, (targetDirectoryTextBox.Text + @"\output\") + fileName, format, save_flags);
+                        FreeImage.SaveEx(fibitmap2, Path.Combine(targetDirectoryTextBox.Text, fileName), format, save_flags);
                     }
+                    convertedCount++;
                     FreeImage.UnloadEx(ref fibitmap2);
                     fibitmap2.SetNull();
                     return;
@@ -508,8 +515,9 @@ public sealed class BatchImageConverterForm : KryptonForm
                         }
                         else
                         {
-                            FreeImage.SaveEx(fibitmap3, (targetDirectoryTextBox.Text + @"\output\") + fileName, format, save_flags);
+                            FreeImage.SaveEx(fibitmap3, Path.Combine(targetDirectoryTextBox.Text, fileName), format, save_flags);
                         }
+                        convertedCount++;
                         FreeImage.UnloadEx(ref fibitmap3);
                         fibitmap3.SetNull();
                     }
@@ -536,8 +544,9 @@ public sealed class BatchImageConverterForm : KryptonForm
                             }
                             else
                             {
-                                FreeImage.SaveEx(fibitmap4, (targetDirectoryTextBox.Text + @"\output\") + fileName, format, save_flags);
+                                FreeImage.SaveEx(fibitmap4, Path.Combine(targetDirectoryTextBox.Text, fileName), format, save_flags);
                             }
+                            convertedCount++;
                             FreeImage.UnloadEx(ref fibitmap4);
                             fibitmap4.SetNull();
                             return;
@@ -570,8 +579,9 @@ public sealed class BatchImageConverterForm : KryptonForm
                     }
                     else
                     {
-                        FreeImage.SaveEx(fibitmap5, (targetDirectoryTextBox.Text + @"\output\") + fileName, format, save_flags);
+                        FreeImage.SaveEx(fibitmap5, Path.Combine(targetDirectoryTextBox.Text, fileName), format, save_flags);
                     }
+                    convertedCount++;
                     FreeImage.UnloadEx(ref fibitmap5);
                     fibitmap5.SetNull();
                 }

@@ -88,13 +88,14 @@ namespace FreeImageAPI
         }
 
         /// <summary>
-        /// Saves a bitmap. Where the format cannot write the bitmap's bit depth, a 24 bit copy is saved.
+        /// Saves a bitmap. Where the format cannot write the bitmap as it is, such as a 32 bit bitmap
+        /// as JPEG, a 24 bit copy is saved.
         /// </summary>
         public static bool SaveEx(FIBITMAP dib, string filename, FREE_IMAGE_FORMAT format, FREE_IMAGE_SAVE_FLAGS flags)
         {
-            if (FreeImage_FIFSupportsExportBPP(format, FreeImage_GetBPP(dib)))
+            if (FreeImage_Save(format, dib, filename, flags))
             {
-                return FreeImage_Save(format, dib, filename, flags);
+                return true;
             }
             FIBITMAP converted = FreeImage_ConvertTo24Bits(dib);
             bool saved = FreeImage_Save(format, converted, filename, flags);
@@ -142,7 +143,6 @@ namespace FreeImageAPI
         [DllImport(Library)] private static extern FREE_IMAGE_FORMAT FreeImage_GetFileType(string filename, int size);
         [DllImport(Library)] private static extern FREE_IMAGE_FORMAT FreeImage_GetFIFFromFilename(string filename);
         [DllImport(Library)] private static extern bool FreeImage_FIFSupportsReading(FREE_IMAGE_FORMAT fif);
-        [DllImport(Library)] private static extern bool FreeImage_FIFSupportsExportBPP(FREE_IMAGE_FORMAT fif, uint bpp);
         [DllImport(Library)] private static extern FIBITMAP FreeImage_Load(FREE_IMAGE_FORMAT fif, string filename, int flags);
         [DllImport(Library)] private static extern bool FreeImage_Save(FREE_IMAGE_FORMAT fif, FIBITMAP dib, string filename, FREE_IMAGE_SAVE_FLAGS flags);
         [DllImport(Library)] private static extern void FreeImage_Unload(FIBITMAP dib);
@@ -150,7 +150,6 @@ namespace FreeImageAPI
         [DllImport(Library)] private static extern FIBITMAP FreeImage_Rescale(FIBITMAP dib, int dst_width, int dst_height, FREE_IMAGE_FILTER filter);
         [DllImport(Library)] private static extern uint FreeImage_GetWidth(FIBITMAP dib);
         [DllImport(Library)] private static extern uint FreeImage_GetHeight(FIBITMAP dib);
-        [DllImport(Library)] private static extern uint FreeImage_GetBPP(FIBITMAP dib);
         [DllImport(Library)] private static extern IntPtr FreeImage_GetFormatFromFIF(FREE_IMAGE_FORMAT fif);
         [DllImport(Library)] private static extern FREE_IMAGE_FORMAT FreeImage_GetFIFFromFormat(string format);
     }
