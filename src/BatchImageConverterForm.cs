@@ -307,21 +307,22 @@ public sealed class BatchImageConverterForm : KryptonForm
         {
             return;
         }
-        statusLabel.Text = resources.GetString("s.t.r.i.n.g.1800", culture);
+        Invoke(new Action(() => statusLabel.Text = resources.GetString("s.t.r.i.n.g.1800", culture)));
         this.Log(resources.GetString("s.t.r.i.n.g.1818", culture));
         totalFiles = Directory.GetFiles(sourceDirectory, "*.*", SearchOption.TopDirectoryOnly).Length;
-        progressBar.Value = 0;
+        Invoke(new Action(() => progressBar.Value = 0));
         // The file count covers the top folder only, while ProcessDirectory also walks subfolders,
         // so the running total can pass 100. With 8 files each file adds 12.5; with no files the
         // double division yields positive infinity, and the bar is held at 100.
         progressStep = 100.0 / totalFiles;
         this.Log((resources.GetString("s.t.r.i.n.g.1819", culture) + totalFiles.ToString()) + resources.GetString("s.t.r.i.n.g.1820", culture));
-        statusLabel.Text = resources.GetString("s.t.r.i.n.g.1821", culture);
+        Invoke(new Action(() => statusLabel.Text = resources.GetString("s.t.r.i.n.g.1821", culture)));
         this.ProcessDirectory(sourceDirectory);
-        progressBar.Value = 100;
+        FreeImage.UnloadEx(ref currentBitmap);
+        Invoke(new Action(() => progressBar.Value = 100));
         this.Log(resources.GetString("s.t.r.i.n.g.1822", culture) + convertedCount.ToString());
-        KryptonMessageBox.Show(resources.GetString("s.t.r.i.n.g.1823", culture));
-        base.Close();
+        Invoke(new Action(() => KryptonMessageBox.Show(resources.GetString("s.t.r.i.n.g.1823", culture))));
+        Invoke(new Action(base.Close));
     }
 
     private void ProcessDirectory(string directory)
@@ -351,12 +352,12 @@ public sealed class BatchImageConverterForm : KryptonForm
                 // past 100 by subfolder files is capped here.
                 if (progressValue > 100.0)
                 {
-                    progressBar.Value = 100;
+                    Invoke(new Action(() => progressBar.Value = 100));
                 }
                 else
                 {
                     // The cast truncates: after three files at 12.5 each, 37.5 shows as 37.
-                    progressBar.Value = (int)progressValue;
+                    Invoke(new Action(() => progressBar.Value = (int)progressValue));
                 }
             }
             // Subfolders are visited after this folder's files, depth first.
@@ -391,6 +392,7 @@ public sealed class BatchImageConverterForm : KryptonForm
         FREE_IMAGE_FORMAT format = FREE_IMAGE_FORMAT.FIF_UNKNOWN;
         int result = 0;
         int heightResult = 0;
+        bool saved = false;
         currentBitmap = FreeImage.LoadEx(path, ref format);
         if (!currentBitmap.IsNull)
         {
@@ -473,15 +475,18 @@ public sealed class BatchImageConverterForm : KryptonForm
                     currentBitmap.SetNull();
                     if (overwriteSourceCheckBox.Checked)
                     {
-                        FreeImage.SaveEx(fibitmap2, path, format, save_flags);
+                        saved = FreeImage.SaveEx(fibitmap2, path, format, save_flags);
                     }
                     else
                     {
                         // Files from every subfolder are written by name alone into one folder, so
                         // a later file with the same name replaces an earlier one.
-                        FreeImage.SaveEx(fibitmap2, Path.Combine(targetDirectoryTextBox.Text, fileName), format, save_flags);
+                        saved = FreeImage.SaveEx(fibitmap2, Path.Combine(targetDirectoryTextBox.Text, fileName), format, save_flags);
                     }
-                    convertedCount++;
+                    if (saved)
+                    {
+                        convertedCount++;
+                    }
                     FreeImage.UnloadEx(ref fibitmap2);
                     fibitmap2.SetNull();
                     return;
@@ -511,13 +516,16 @@ public sealed class BatchImageConverterForm : KryptonForm
                         currentBitmap.SetNull();
                         if (overwriteSourceCheckBox.Checked)
                         {
-                            FreeImage.SaveEx(fibitmap3, path, format, save_flags);
+                            saved = FreeImage.SaveEx(fibitmap3, path, format, save_flags);
                         }
                         else
                         {
-                            FreeImage.SaveEx(fibitmap3, Path.Combine(targetDirectoryTextBox.Text, fileName), format, save_flags);
+                            saved = FreeImage.SaveEx(fibitmap3, Path.Combine(targetDirectoryTextBox.Text, fileName), format, save_flags);
                         }
-                        convertedCount++;
+                        if (saved)
+                        {
+                            convertedCount++;
+                        }
                         FreeImage.UnloadEx(ref fibitmap3);
                         fibitmap3.SetNull();
                     }
@@ -540,18 +548,21 @@ public sealed class BatchImageConverterForm : KryptonForm
                             currentBitmap.SetNull();
                             if (overwriteSourceCheckBox.Checked)
                             {
-                                FreeImage.SaveEx(fibitmap4, path, format, save_flags);
+                                saved = FreeImage.SaveEx(fibitmap4, path, format, save_flags);
                             }
                             else
                             {
-                                FreeImage.SaveEx(fibitmap4, Path.Combine(targetDirectoryTextBox.Text, fileName), format, save_flags);
+                                saved = FreeImage.SaveEx(fibitmap4, Path.Combine(targetDirectoryTextBox.Text, fileName), format, save_flags);
                             }
-                            convertedCount++;
+                            if (saved)
+                            {
+                                convertedCount++;
+                            }
                             FreeImage.UnloadEx(ref fibitmap4);
                             fibitmap4.SetNull();
                             return;
                         }
-                        KryptonMessageBox.Show(resources.GetString("s.t.r.i.n.g.1826", culture));
+                        Invoke(new Action(() => KryptonMessageBox.Show(resources.GetString("s.t.r.i.n.g.1826", culture))));
                         return;
                     }
                     return;
@@ -560,7 +571,7 @@ public sealed class BatchImageConverterForm : KryptonForm
                 // each file.
                 if (!Int32.TryParse(widthTextBox.Text, out result) || !Int32.TryParse(heightTextBox.Text, out heightResult))
                 {
-                    KryptonMessageBox.Show(resources.GetString("s.t.r.i.n.g.1826", culture));
+                    Invoke(new Action(() => KryptonMessageBox.Show(resources.GetString("s.t.r.i.n.g.1826", culture))));
                     return;
                 }
                 // A file is saved only when its size changes and both sizes are positive. An
@@ -575,13 +586,16 @@ public sealed class BatchImageConverterForm : KryptonForm
                     GC.Collect();
                     if (overwriteSourceCheckBox.Checked)
                     {
-                        FreeImage.SaveEx(fibitmap5, path, format, save_flags);
+                        saved = FreeImage.SaveEx(fibitmap5, path, format, save_flags);
                     }
                     else
                     {
-                        FreeImage.SaveEx(fibitmap5, Path.Combine(targetDirectoryTextBox.Text, fileName), format, save_flags);
+                        saved = FreeImage.SaveEx(fibitmap5, Path.Combine(targetDirectoryTextBox.Text, fileName), format, save_flags);
                     }
-                    convertedCount++;
+                    if (saved)
+                    {
+                        convertedCount++;
+                    }
                     FreeImage.UnloadEx(ref fibitmap5);
                     fibitmap5.SetNull();
                 }
@@ -590,7 +604,7 @@ public sealed class BatchImageConverterForm : KryptonForm
             {
                 // A percentage that is not a whole number shows a message for each file and saves
                 // nothing.
-                KryptonMessageBox.Show(resources.GetString("s.t.r.i.n.g.1826", culture));
+                Invoke(new Action(() => KryptonMessageBox.Show(resources.GetString("s.t.r.i.n.g.1826", culture))));
                 return;
             }
         }
@@ -622,6 +636,7 @@ public sealed class BatchImageConverterForm : KryptonForm
             {
                 targetDirectoryTextBox.Text = dialog.SelectedPath;
             }
+            dialog.Dispose();
         }
     }
 

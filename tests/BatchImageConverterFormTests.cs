@@ -67,6 +67,8 @@ public class BatchImageConverterFormTests : IDisposable
         }
         File.WriteAllText(Path.Combine(folder, "c.txt"), "not an image");
         Assert.Equal(Path.Combine(folder, "output"), Find<KryptonTextBox>("textBox1").Text);
+        bool statusOffThread = false;
+        Find<KryptonLabel>("label2").TextChanged += (sender, e) => statusOffThread |= form.InvokeRequired;
 
         List<string> messages = Run(() => Find<KryptonTextBox>("textBox2").Text = "50");
 
@@ -77,6 +79,7 @@ public class BatchImageConverterFormTests : IDisposable
         Assert.Equal(new Size(1000, 750), SizeOf("a.jpg"));
         Assert.EndsWith("Converted files: 3\r\n", log);
         Assert.Equal(new[] { "All images are done." }, messages);
+        Assert.False(statusOffThread);
     }
 
     [Fact]

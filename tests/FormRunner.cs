@@ -16,7 +16,8 @@ internal static class FormRunner
     /// <summary>
     /// Runs the form until it closes. start acts on it once it is shown; each message box that opens
     /// meanwhile has its text recorded and is closed. When finished is given, the form is closed once it
-    /// returns true while no message box is open; a form still open after 30 seconds fails the test.
+    /// returns true while no message box is open; a form still open after 30 seconds fails the test, as
+    /// does a message box opened, or a close asked for, off the form's thread.
     /// </summary>
     public static List<string> Run(Form form, Action start, Func<bool> finished = null)
     {
@@ -24,6 +25,8 @@ internal static class FormRunner
         List<Form> answered = new List<Form>();
         DateTime deadline = DateTime.Now.AddSeconds(30);
         bool timedOut = false;
+        bool offThread = false;
+        form.FormClosing += (sender, e) => offThread |= form.InvokeRequired;
         Timer timer = new Timer { Interval = 50 };
         timer.Tick += (sender, e) =>
         {
@@ -31,6 +34,7 @@ internal static class FormRunner
             foreach (Form box in open.Except(answered))
             {
                 answered.Add(box);
+                offThread |= box.InvokeRequired;
                 messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
                 box.BeginInvoke(new Action(box.Close));
             }
@@ -48,6 +52,7 @@ internal static class FormRunner
         Application.Run(form);
         timer.Dispose();
         Assert.False(timedOut, "the form did not close");
+        Assert.False(offThread, "a message box or the close came from another thread");
         return messages;
     }
 
