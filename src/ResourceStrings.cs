@@ -77,7 +77,7 @@ internal sealed class ResourceStrings {
         return GetResourceManager().GetString("LocalizedText03", resourceCulture);
     }
     
-    internal static string GetLocalizedText04() {
+    internal static string GetCancelText() {
         // The key comes from StaticResource instead of a literal. RotateDialog reads the same
         // constant for its Cancel button, so both resolve the same entry when they use the same
         // manager.
@@ -136,7 +136,7 @@ internal sealed class ResourceStrings {
         return GetResourceManager().GetString("LocalizedText17", resourceCulture);
     }
     
-    internal static string GetLocalizedText18() {
+    internal static string GetInvalidEntryText() {
         // Same key RotateDialog uses for the message shown when the typed angle is not an integer.
         return GetResourceManager().GetString(StaticResource.IDS_INVALIDENTRY, resourceCulture);
     }
@@ -336,25 +336,25 @@ internal sealed class ResourceStrings {
         return GetResourceManager().GetString("LocalizedText64", resourceCulture);
     }
     
-    internal static string GetLocalizedText65() {
+    internal static string GetOkText() {
         // This key and the four that follow are the StaticResource constants RotateDialog uses for
         // its OK button, radio buttons and angle label.
         return GetResourceManager().GetString(StaticResource.IDS_OK, resourceCulture);
     }
     
-    internal static string GetLocalizedText66() {
+    internal static string GetUpsideDownText() {
         return GetResourceManager().GetString(StaticResource.IDS_UPSIDEDOWN, resourceCulture);
     }
     
-    internal static string GetLocalizedText67() {
+    internal static string GetClockwiseText() {
         return GetResourceManager().GetString(StaticResource.IDS_CLOCKWISE, resourceCulture);
     }
     
-    internal static string GetLocalizedText68() {
+    internal static string GetAnticlockwiseText() {
         return GetResourceManager().GetString(StaticResource.IDS_ANTICLOCKWISE, resourceCulture);
     }
     
-    internal static string GetLocalizedText69() {
+    internal static string GetAngularText() {
         return GetResourceManager().GetString(StaticResource.IDS_ANGULAR, resourceCulture);
     }
     

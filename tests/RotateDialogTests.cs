@@ -16,12 +16,12 @@ public class RotateDialogTests
     [Fact]
     public void TextsComeFromTheResources()
     {
-        Assert.Equal(ResourceStrings.GetLocalizedText69(), Find<KryptonLabel>("kryptonLabel1").Text);
-        Assert.Equal(ResourceStrings.GetLocalizedText67(), Find<KryptonRadioButton>("kyRadio90").Text);
-        Assert.Equal(ResourceStrings.GetLocalizedText66(), Find<KryptonRadioButton>("kyRadio180").Text);
-        Assert.Equal(ResourceStrings.GetLocalizedText68(), Find<KryptonRadioButton>("kyRadio270").Text);
-        Assert.Equal(ResourceStrings.GetLocalizedText65(), Find<KryptonButton>("btnOK").Text);
-        Assert.Equal(ResourceStrings.GetLocalizedText04(), Find<KryptonButton>("btnCancel").Text);
+        Assert.Equal(ResourceStrings.GetAngularText(), Find<KryptonLabel>("kryptonLabel1").Text);
+        Assert.Equal(ResourceStrings.GetClockwiseText(), Find<KryptonRadioButton>("kyRadio90").Text);
+        Assert.Equal(ResourceStrings.GetUpsideDownText(), Find<KryptonRadioButton>("kyRadio180").Text);
+        Assert.Equal(ResourceStrings.GetAnticlockwiseText(), Find<KryptonRadioButton>("kyRadio270").Text);
+        Assert.Equal(ResourceStrings.GetOkText(), Find<KryptonButton>("btnOK").Text);
+        Assert.Equal(ResourceStrings.GetCancelText(), Find<KryptonButton>("btnCancel").Text);
     }
 
     [Fact]
