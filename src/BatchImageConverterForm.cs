@@ -77,11 +77,11 @@ public sealed class BatchImageConverterForm : KryptonForm
         formatComboBox.Items.Add(resourceManager.GetString("s.t.r.i.n.g.1802", cultureInfo));
         // Every enum value is tried. Values for which the name lookup throws are left out of the
         // list.
-        foreach (FREE_IMAGE_FORMAT format2 in Enum.GetValues(typeof(FREE_IMAGE_FORMAT)))
+        foreach (FREE_IMAGE_FORMAT format in Enum.GetValues(typeof(FREE_IMAGE_FORMAT)))
         {
             try
             {
-                formatComboBox.Items.Add(FreeImage.GetFormatFromFIF(format2));
+                formatComboBox.Items.Add(FreeImage.GetFormatFromFIF(format));
             }
             catch (Exception)
             {
@@ -342,11 +342,11 @@ public sealed class BatchImageConverterForm : KryptonForm
         }
         if (files != null)
         {
-            foreach (string str in files)
+            foreach (string file in files)
             {
-                FileInfo info2 = new FileInfo(str);
-                this.Log(resources.GetString("s.t.r.i.n.g.1825", culture) + info2.Name);
-                this.ConvertImage(info2.FullName, info2.Name);
+                FileInfo fileInfo = new FileInfo(file);
+                this.Log(resources.GetString("s.t.r.i.n.g.1825", culture) + fileInfo.Name);
+                this.ConvertImage(fileInfo.FullName, fileInfo.Name);
                 progressValue += progressStep;
                 // ProgressBar.Value throws above its Maximum (100 by default), so any total pushed
                 // past 100 by subfolder files is capped here.
@@ -363,14 +363,14 @@ public sealed class BatchImageConverterForm : KryptonForm
             // Subfolders are visited after this folder's files, depth first.
             directories = Directory.GetDirectories(directory);
             // The target folder is passed over, so the files just written there are not resized again.
-            foreach (string str2 in directories)
+            foreach (string subdirectory in directories)
             {
-                DirectoryInfo info3 = new DirectoryInfo(str2);
-                if (info3.FullName == Path.GetFullPath(targetDirectoryTextBox.Text).TrimEnd(Path.DirectorySeparatorChar))
+                DirectoryInfo subdirectoryInfo = new DirectoryInfo(subdirectory);
+                if (subdirectoryInfo.FullName == Path.GetFullPath(targetDirectoryTextBox.Text).TrimEnd(Path.DirectorySeparatorChar))
                 {
                     continue;
                 }
-                this.ProcessDirectory(info3.FullName);
+                this.ProcessDirectory(subdirectoryInfo.FullName);
             }
         }
     }
@@ -398,7 +398,7 @@ public sealed class BatchImageConverterForm : KryptonForm
         {
             int width = (int)FreeImage.GetWidth(currentBitmap);
             int height = (int)FreeImage.GetHeight(currentBitmap);
-            FREE_IMAGE_SAVE_FLAGS save_flags = FREE_IMAGE_SAVE_FLAGS.DEFAULT;
+            FREE_IMAGE_SAVE_FLAGS saveFlags = FREE_IMAGE_SAVE_FLAGS.DEFAULT;
             // Text that FreeImage does not recognise as a format name leaves the detected format
             // in place.
             if (FreeImage.GetFIFFromFormat(formatComboBox.Text) != FREE_IMAGE_FORMAT.FIF_UNKNOWN)
@@ -412,51 +412,51 @@ public sealed class BatchImageConverterForm : KryptonForm
             {
                 if (qualityComboBox.Text == "High (default)")
                 {
-                    save_flags = FREE_IMAGE_SAVE_FLAGS.DEFAULT;
+                    saveFlags = FREE_IMAGE_SAVE_FLAGS.DEFAULT;
                 }
                 else if (qualityComboBox.Text == "PNG 8 bit (needs transparency)")
                 {
-                    save_flags = FREE_IMAGE_SAVE_FLAGS.JPEG_BASELINE;
+                    saveFlags = FREE_IMAGE_SAVE_FLAGS.JPEG_BASELINE;
                 }
                 else if (qualityComboBox.Text == "Best")
                 {
-                    save_flags = FREE_IMAGE_SAVE_FLAGS.JPEG_PROGRESSIVE;
+                    saveFlags = FREE_IMAGE_SAVE_FLAGS.JPEG_PROGRESSIVE;
                 }
                 else if (qualityComboBox.Text == "Cross pack 16 bit")
                 {
-                    save_flags = FREE_IMAGE_SAVE_FLAGS.JPEG_QUALITYBAD;
+                    saveFlags = FREE_IMAGE_SAVE_FLAGS.JPEG_QUALITYBAD;
                 }
                 else if (qualityComboBox.Text == "Cross pack 24 bit")
                 {
-                    save_flags = FREE_IMAGE_SAVE_FLAGS.JPEG_QUALITYAVERAGE;
+                    saveFlags = FREE_IMAGE_SAVE_FLAGS.JPEG_QUALITYAVERAGE;
                 }
                 else if (qualityComboBox.Text == "Cross pack 32 bit")
                 {
-                    save_flags = FREE_IMAGE_SAVE_FLAGS.JPEG_QUALITYGOOD;
+                    saveFlags = FREE_IMAGE_SAVE_FLAGS.JPEG_QUALITYGOOD;
                 }
                 else if (qualityComboBox.Text == "Gif merger (slow)")
                 {
-                    save_flags = FREE_IMAGE_SAVE_FLAGS.JPEG_QUALITYNORMAL;
+                    saveFlags = FREE_IMAGE_SAVE_FLAGS.JPEG_QUALITYNORMAL;
                 }
                 else if (qualityComboBox.Text == "Low")
                 {
-                    save_flags = FREE_IMAGE_SAVE_FLAGS.JPEG_QUALITYSUPERB;
+                    saveFlags = FREE_IMAGE_SAVE_FLAGS.JPEG_QUALITYSUPERB;
                 }
                 else if (qualityComboBox.Text == "No mask")
                 {
-                    save_flags = FREE_IMAGE_SAVE_FLAGS.JPEG_SUBSAMPLING_411;
+                    saveFlags = FREE_IMAGE_SAVE_FLAGS.JPEG_SUBSAMPLING_411;
                 }
                 else if (qualityComboBox.Text == "TIFF LZW")
                 {
-                    save_flags = FREE_IMAGE_SAVE_FLAGS.JPEG_SUBSAMPLING_420;
+                    saveFlags = FREE_IMAGE_SAVE_FLAGS.JPEG_SUBSAMPLING_420;
                 }
                 else if (qualityComboBox.Text == "EXR (slow)")
                 {
-                    save_flags = FREE_IMAGE_SAVE_FLAGS.JPEG_SUBSAMPLING_422;
+                    saveFlags = FREE_IMAGE_SAVE_FLAGS.JPEG_SUBSAMPLING_422;
                 }
                 else if (qualityComboBox.Text == "histogram standard deviation difference")
                 {
-                    save_flags = FREE_IMAGE_SAVE_FLAGS.JPEG_SUBSAMPLING_444;
+                    saveFlags = FREE_IMAGE_SAVE_FLAGS.JPEG_SUBSAMPLING_444;
                 }
             }
             // A percentage other than 100 and above 0 takes priority and ignores the width and
@@ -468,27 +468,27 @@ public sealed class BatchImageConverterForm : KryptonForm
                 {
                     width = width * result / 100;
                     height = height * result / 100;
-                    FIBITMAP fibitmap2 = FreeImage.Rescale(currentBitmap, width, height, FREE_IMAGE_FILTER.FILTER_BILINEAR);
+                    FIBITMAP rescaledBitmap = FreeImage.Rescale(currentBitmap, width, height, FREE_IMAGE_FILTER.FILTER_BILINEAR);
                     FreeImage.UnloadEx(ref currentBitmap);
                     // The handle is nulled after unloading so the unload at the start of the next
                     // call does not touch freed memory.
                     currentBitmap.SetNull();
                     if (overwriteSourceCheckBox.Checked)
                     {
-                        saved = FreeImage.SaveEx(fibitmap2, path, format, save_flags);
+                        saved = FreeImage.SaveEx(rescaledBitmap, path, format, saveFlags);
                     }
                     else
                     {
                         // Files from every subfolder are written by name alone into one folder, so
                         // a later file with the same name replaces an earlier one.
-                        saved = FreeImage.SaveEx(fibitmap2, Path.Combine(targetDirectoryTextBox.Text, fileName), format, save_flags);
+                        saved = FreeImage.SaveEx(rescaledBitmap, Path.Combine(targetDirectoryTextBox.Text, fileName), format, saveFlags);
                     }
                     if (saved)
                     {
                         convertedCount++;
                     }
-                    FreeImage.UnloadEx(ref fibitmap2);
-                    fibitmap2.SetNull();
+                    FreeImage.UnloadEx(ref rescaledBitmap);
+                    rescaledBitmap.SetNull();
                     return;
                 }
                 // From here the percentage is 100, 0 or negative, so sizing comes from the width
@@ -511,23 +511,23 @@ public sealed class BatchImageConverterForm : KryptonForm
                         float ratio = newSize / oldSize;
                         width = result;
                         height = (int)(height * ratio);
-                        FIBITMAP fibitmap3 = FreeImage.Rescale(currentBitmap, width, height, FREE_IMAGE_FILTER.FILTER_BILINEAR);
+                        FIBITMAP rescaledBitmap = FreeImage.Rescale(currentBitmap, width, height, FREE_IMAGE_FILTER.FILTER_BILINEAR);
                         FreeImage.UnloadEx(ref currentBitmap);
                         currentBitmap.SetNull();
                         if (overwriteSourceCheckBox.Checked)
                         {
-                            saved = FreeImage.SaveEx(fibitmap3, path, format, save_flags);
+                            saved = FreeImage.SaveEx(rescaledBitmap, path, format, saveFlags);
                         }
                         else
                         {
-                            saved = FreeImage.SaveEx(fibitmap3, Path.Combine(targetDirectoryTextBox.Text, fileName), format, save_flags);
+                            saved = FreeImage.SaveEx(rescaledBitmap, Path.Combine(targetDirectoryTextBox.Text, fileName), format, saveFlags);
                         }
                         if (saved)
                         {
                             convertedCount++;
                         }
-                        FreeImage.UnloadEx(ref fibitmap3);
-                        fibitmap3.SetNull();
+                        FreeImage.UnloadEx(ref rescaledBitmap);
+                        rescaledBitmap.SetNull();
                     }
                     else
                     {
@@ -543,23 +543,23 @@ public sealed class BatchImageConverterForm : KryptonForm
                             float ratio = newSize / oldSize;
                             height = heightResult;
                             width = (int)(width * ratio);
-                            FIBITMAP fibitmap4 = FreeImage.Rescale(currentBitmap, width, height, FREE_IMAGE_FILTER.FILTER_BILINEAR);
+                            FIBITMAP rescaledBitmap = FreeImage.Rescale(currentBitmap, width, height, FREE_IMAGE_FILTER.FILTER_BILINEAR);
                             FreeImage.UnloadEx(ref currentBitmap);
                             currentBitmap.SetNull();
                             if (overwriteSourceCheckBox.Checked)
                             {
-                                saved = FreeImage.SaveEx(fibitmap4, path, format, save_flags);
+                                saved = FreeImage.SaveEx(rescaledBitmap, path, format, saveFlags);
                             }
                             else
                             {
-                                saved = FreeImage.SaveEx(fibitmap4, Path.Combine(targetDirectoryTextBox.Text, fileName), format, save_flags);
+                                saved = FreeImage.SaveEx(rescaledBitmap, Path.Combine(targetDirectoryTextBox.Text, fileName), format, saveFlags);
                             }
                             if (saved)
                             {
                                 convertedCount++;
                             }
-                            FreeImage.UnloadEx(ref fibitmap4);
-                            fibitmap4.SetNull();
+                            FreeImage.UnloadEx(ref rescaledBitmap);
+                            rescaledBitmap.SetNull();
                             return;
                         }
                         Invoke(new Action(() => KryptonMessageBox.Show(resources.GetString("s.t.r.i.n.g.1826", culture))));
@@ -580,24 +580,24 @@ public sealed class BatchImageConverterForm : KryptonForm
                 {
                     width = result;
                     height = heightResult;
-                    FIBITMAP fibitmap5 = FreeImage.Rescale(currentBitmap, width, height, FREE_IMAGE_FILTER.FILTER_BILINEAR);
+                    FIBITMAP rescaledBitmap = FreeImage.Rescale(currentBitmap, width, height, FREE_IMAGE_FILTER.FILTER_BILINEAR);
                     FreeImage.UnloadEx(ref currentBitmap);
                     currentBitmap.SetNull();
                     GC.Collect();
                     if (overwriteSourceCheckBox.Checked)
                     {
-                        saved = FreeImage.SaveEx(fibitmap5, path, format, save_flags);
+                        saved = FreeImage.SaveEx(rescaledBitmap, path, format, saveFlags);
                     }
                     else
                     {
-                        saved = FreeImage.SaveEx(fibitmap5, Path.Combine(targetDirectoryTextBox.Text, fileName), format, save_flags);
+                        saved = FreeImage.SaveEx(rescaledBitmap, Path.Combine(targetDirectoryTextBox.Text, fileName), format, saveFlags);
                     }
                     if (saved)
                     {
                         convertedCount++;
                     }
-                    FreeImage.UnloadEx(ref fibitmap5);
-                    fibitmap5.SetNull();
+                    FreeImage.UnloadEx(ref rescaledBitmap);
+                    rescaledBitmap.SetNull();
                 }
             }
             else
