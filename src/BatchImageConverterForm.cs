@@ -88,7 +88,6 @@ public sealed class BatchImageConverterForm : KryptonForm
                 continue;
             }
         }
-        return;
     }
 
     protected override void Dispose(bool disposing) { if (disposing && (components != null)) { components.Dispose(); } base.Dispose(disposing); }
@@ -96,7 +95,7 @@ public sealed class BatchImageConverterForm : KryptonForm
     private void Log(string message)
     {
         // Called from the worker thread; the log box is only touched on the form's thread.
-        Invoke(new Action(() => logTextBox.AppendText((message + "\r\n"))));
+        Invoke(new Action(() => logTextBox.AppendText(message + "\r\n")));
     }
 
     private void InitializeComponent()
@@ -159,7 +158,7 @@ public sealed class BatchImageConverterForm : KryptonForm
         this.browseButton.Name = "button1";
         this.browseButton.Size = new Size(0x20, 0x1f);
         this.browseButton.TabIndex = 10;
-        this.browseButton.Values.Image = (Image)ResourceStrings.GetLocalizedImage();
+        this.browseButton.Values.Image = ResourceStrings.GetLocalizedImage();
         this.browseButton.Values.ImageTransparentColor = Color.White;
         this.browseButton.Values.Text = "";
         this.browseButton.Click += new EventHandler(this.browseButton_Click);
@@ -315,7 +314,7 @@ public sealed class BatchImageConverterForm : KryptonForm
         // so the running total can pass 100. With 8 files each file adds 12.5; with no files the
         // double division yields positive infinity, and the bar is held at 100.
         progressStep = 100.0 / totalFiles;
-        this.Log((resources.GetString("s.t.r.i.n.g.1819", culture) + totalFiles.ToString()) + resources.GetString("s.t.r.i.n.g.1820", culture));
+        this.Log(resources.GetString("s.t.r.i.n.g.1819", culture) + totalFiles.ToString() + resources.GetString("s.t.r.i.n.g.1820", culture));
         Invoke(new Action(() => statusLabel.Text = resources.GetString("s.t.r.i.n.g.1821", culture)));
         this.ProcessDirectory(sourceDirectory);
         FreeImage.UnloadEx(ref currentBitmap);
@@ -408,7 +407,7 @@ public sealed class BatchImageConverterForm : KryptonForm
             // Quality choices change the save flags only for JPEG, JPEG 2000 codestream and JP2.
             // Every other format saves with DEFAULT, as does any box text that matches none of
             // these exact strings.
-            if (((format == FREE_IMAGE_FORMAT.FIF_JPEG) || (format == FREE_IMAGE_FORMAT.FIF_J2K)) || (format == FREE_IMAGE_FORMAT.FIF_JP2))
+            if (format == FREE_IMAGE_FORMAT.FIF_JPEG || format == FREE_IMAGE_FORMAT.FIF_J2K || format == FREE_IMAGE_FORMAT.FIF_JP2)
             {
                 if (qualityComboBox.Text == "High (default)")
                 {
@@ -464,7 +463,7 @@ public sealed class BatchImageConverterForm : KryptonForm
             // so a width of 333 at 50 gives 166.
             if (Int32.TryParse(percentTextBox.Text, out result))
             {
-                if ((result != 100) && (result > 0))
+                if (result != 100 && result > 0)
                 {
                     width = width * result / 100;
                     height = height * result / 100;
@@ -576,7 +575,7 @@ public sealed class BatchImageConverterForm : KryptonForm
                 }
                 // A file is saved only when its size changes and both sizes are positive. An
                 // unchanged image is neither rescaled nor written to the target.
-                if (((result != width) || (heightResult != height)) && ((result > 0) && (heightResult > 0)))
+                if ((result != width || heightResult != height) && result > 0 && heightResult > 0)
                 {
                     width = result;
                     height = heightResult;
