@@ -38,11 +38,11 @@ public class BatchImageConverterFormTests : IDisposable
     /// </summary>
     private List<string> Run(Action setup, Func<bool> finished = null)
     {
-        TextBox logBox = Find<KryptonTextBox>("textBox3");
+        TextBox logBox = Find<KryptonTextBox>("logTextBox");
         List<string> messages = FormRunner.Run(form, () =>
         {
             setup();
-            Find<KryptonButton>("button2").PerformClick();
+            Find<KryptonButton>("okButton").PerformClick();
         }, finished);
         log = logBox.Text;
         return messages;
@@ -66,11 +66,11 @@ public class BatchImageConverterFormTests : IDisposable
             image.Save(Path.Combine(folder, "sub", "d.png"), ImageFormat.Png);
         }
         File.WriteAllText(Path.Combine(folder, "c.txt"), "not an image");
-        Assert.Equal(Path.Combine(folder, "output"), Find<KryptonTextBox>("textBox1").Text);
+        Assert.Equal(Path.Combine(folder, "output"), Find<KryptonTextBox>("targetDirectoryTextBox").Text);
         bool statusOffThread = false;
-        Find<KryptonLabel>("label2").TextChanged += (sender, e) => statusOffThread |= form.InvokeRequired;
+        Find<KryptonLabel>("statusLabel").TextChanged += (sender, e) => statusOffThread |= form.InvokeRequired;
 
-        List<string> messages = Run(() => Find<KryptonTextBox>("textBox2").Text = "50");
+        List<string> messages = Run(() => Find<KryptonTextBox>("percentTextBox").Text = "50");
 
         Assert.Equal(new Size(500, 375), SizeOf("output", "a.jpg"));
         Assert.Equal(new Size(200, 100), SizeOf("output", "b.png"));
@@ -87,8 +87,8 @@ public class BatchImageConverterFormTests : IDisposable
     {
         Run(() =>
         {
-            Find<KryptonCheckBox>("checkBox2").Checked = true;
-            Find<KryptonTextBox>("textBox4").Text = "400";
+            Find<KryptonCheckBox>("keepRatioCheckBox").Checked = true;
+            Find<KryptonTextBox>("widthTextBox").Text = "400";
         });
         Assert.Equal(new Size(400, 300), SizeOf("output", "a.jpg"));
     }
@@ -98,8 +98,8 @@ public class BatchImageConverterFormTests : IDisposable
     {
         Run(() =>
         {
-            Find<KryptonCheckBox>("checkBox2").Checked = true;
-            Find<KryptonTextBox>("textBox5").Text = "150";
+            Find<KryptonCheckBox>("keepRatioCheckBox").Checked = true;
+            Find<KryptonTextBox>("heightTextBox").Text = "150";
         });
         Assert.Equal(new Size(200, 150), SizeOf("output", "a.jpg"));
     }
@@ -109,8 +109,8 @@ public class BatchImageConverterFormTests : IDisposable
     {
         Run(() =>
         {
-            Find<KryptonTextBox>("textBox4").Text = "320";
-            Find<KryptonTextBox>("textBox5").Text = "240";
+            Find<KryptonTextBox>("widthTextBox").Text = "320";
+            Find<KryptonTextBox>("heightTextBox").Text = "240";
         });
         Assert.Equal(new Size(320, 240), SizeOf("output", "a.jpg"));
     }
@@ -120,8 +120,8 @@ public class BatchImageConverterFormTests : IDisposable
     {
         Run(() =>
         {
-            Find<KryptonCheckBox>("checkBox1").Checked = true;
-            Find<KryptonTextBox>("textBox2").Text = "50";
+            Find<KryptonCheckBox>("overwriteSourceCheckBox").Checked = true;
+            Find<KryptonTextBox>("percentTextBox").Text = "50";
         });
         Assert.Equal(new Size(500, 375), SizeOf("a.jpg"));
         Assert.False(File.Exists(Path.Combine(folder, "output", "a.jpg")));
@@ -136,9 +136,9 @@ public class BatchImageConverterFormTests : IDisposable
         }
         Run(() =>
         {
-            ComboBox formats = Find<KryptonComboBox>("comboBox2");
+            ComboBox formats = Find<KryptonComboBox>("formatComboBox");
             formats.SelectedIndex = formats.Items.IndexOf("JPEG");
-            Find<KryptonTextBox>("textBox2").Text = "50";
+            Find<KryptonTextBox>("percentTextBox").Text = "50";
         });
         byte[] written = File.ReadAllBytes(Path.Combine(folder, "output", "b.png"));
         Assert.Equal(new byte[] { 0xFF, 0xD8 }, new ArraySegment<byte>(written, 0, 2));
@@ -148,8 +148,8 @@ public class BatchImageConverterFormTests : IDisposable
     [Fact]
     public void EmptyTargetIsLoggedAndNothingIsWritten()
     {
-        TextBox logBox = Find<KryptonTextBox>("textBox3");
-        List<string> messages = Run(() => Find<KryptonTextBox>("textBox1").Text = string.Empty, () => logBox.Text.Length > 0);
+        TextBox logBox = Find<KryptonTextBox>("logTextBox");
+        List<string> messages = Run(() => Find<KryptonTextBox>("targetDirectoryTextBox").Text = string.Empty, () => logBox.Text.Length > 0);
         Assert.Equal("Invalid target directory\r\n", log);
         Assert.Empty(messages);
         Assert.Equal(new[] { Path.Combine(folder, "a.jpg") }, Directory.GetFileSystemEntries(folder));
