@@ -31,7 +31,7 @@ public sealed class RotateDialog : KryptonForm
 
     private System.ComponentModel.IContainer components;
     private ComponentFactory.Krypton.Toolkit.KryptonButton btnOK;
-    private ComponentFactory.Krypton.Toolkit.KryptonLabel kryptonLabel1;
+    private ComponentFactory.Krypton.Toolkit.KryptonLabel lblRotation;
     private ComponentFactory.Krypton.Toolkit.KryptonTextBox txtRotation;
     private ComponentFactory.Krypton.Toolkit.KryptonRadioButton kyRadio90;
     private ComponentFactory.Krypton.Toolkit.KryptonRadioButton kyRadio180;
@@ -54,7 +54,7 @@ public sealed class RotateDialog : KryptonForm
         _resources = res;
         _culture = info;
 
-        kryptonLabel1.Text = _resources.GetString(StaticResource.IDS_ANGULAR, _culture);
+        lblRotation.Text = _resources.GetString(StaticResource.IDS_ANGULAR, _culture);
 
         kyRadio90.Text = _resources.GetString(StaticResource.IDS_CLOCKWISE, _culture);
         kyRadio180.Text = _resources.GetString(StaticResource.IDS_UPSIDEDOWN, _culture);
@@ -228,7 +228,7 @@ public sealed class RotateDialog : KryptonForm
     {
         System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RotateDialog));
         this.btnOK = new ComponentFactory.Krypton.Toolkit.KryptonButton();
-        this.kryptonLabel1 = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
+        this.lblRotation = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
         this.txtRotation = new ComponentFactory.Krypton.Toolkit.KryptonTextBox();
         this.kyRadio90 = new ComponentFactory.Krypton.Toolkit.KryptonRadioButton();
         this.kyRadio180 = new ComponentFactory.Krypton.Toolkit.KryptonRadioButton();
@@ -245,13 +245,13 @@ public sealed class RotateDialog : KryptonForm
         this.btnOK.Values.Text = "OK";
         this.btnOK.Click += new System.EventHandler(this.EventButtonOKClick);
         // 
-        // kryptonLabel1
+        // lblRotation
         // 
-        this.kryptonLabel1.Location = new System.Drawing.Point(13, 13);
-        this.kryptonLabel1.Name = "kryptonLabel1";
-        this.kryptonLabel1.Size = new System.Drawing.Size(89, 20);
-        this.kryptonLabel1.TabIndex = 1;
-        this.kryptonLabel1.Values.Text = "Angular rotation: ";
+        this.lblRotation.Location = new System.Drawing.Point(13, 13);
+        this.lblRotation.Name = "lblRotation";
+        this.lblRotation.Size = new System.Drawing.Size(89, 20);
+        this.lblRotation.TabIndex = 1;
+        this.lblRotation.Values.Text = "Angular rotation: ";
         // 
         // txtRotation
         // 
@@ -307,7 +307,7 @@ public sealed class RotateDialog : KryptonForm
         this.Controls.Add(this.kyRadio180);
         this.Controls.Add(this.kyRadio90);
         this.Controls.Add(this.txtRotation);
-        this.Controls.Add(this.kryptonLabel1);
+        this.Controls.Add(this.lblRotation);
         this.Controls.Add(this.btnOK);
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
         this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));

@@ -16,7 +16,7 @@ public class RotateDialogTests
     [Fact]
     public void TextsComeFromTheResources()
     {
-        Assert.Equal(ResourceStrings.GetAngularText(), Find<KryptonLabel>("kryptonLabel1").Text);
+        Assert.Equal(ResourceStrings.GetAngularText(), Find<KryptonLabel>("lblRotation").Text);
         Assert.Equal(ResourceStrings.GetClockwiseText(), Find<KryptonRadioButton>("kyRadio90").Text);
         Assert.Equal(ResourceStrings.GetUpsideDownText(), Find<KryptonRadioButton>("kyRadio180").Text);
         Assert.Equal(ResourceStrings.GetAnticlockwiseText(), Find<KryptonRadioButton>("kyRadio270").Text);
